@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour
+{
+
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+        if (Input.GetKeyUp(KeyCode.Escape))
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Ends the application. Unity ignores Application.Quit inside the editor.
+    /// </summary>
+    void exit()
+    {
+        Application.Quit();
+    }
+}
