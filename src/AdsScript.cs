@@ -417,8 +417,8 @@ public class AdsScript : MonoBehaviour
             }
             else if (global::Heyzap.HZInterstitialAd.IsAvailable())
             {
-                global::Heyzap.HZInterstitialAd.fetch();
-                global::Heyzap.HZInterstitialAd.show();
+                global::Heyzap.HZInterstitialAd.Fetch();
+                global::Heyzap.HZInterstitialAd.Show();
             }
 
             else if (global::Heyzap.HZVideoAd.IsAvailable())
@@ -449,8 +449,8 @@ public class AdsScript : MonoBehaviour
             }
             else if (global::Heyzap.HZInterstitialAd.IsAvailable())
             {
-                global::Heyzap.HZInterstitialAd.fetch();
-                global::Heyzap.HZInterstitialAd.show();
+                global::Heyzap.HZInterstitialAd.Fetch();
+                global::Heyzap.HZInterstitialAd.Show();
             }
 
             else if (global::Heyzap.HZVideoAd.IsAvailable())
