@@ -125,7 +125,8 @@ public class AdsScript : MonoBehaviour
                     {
                         if (GameMainService.GameDetails.AdMobActive)
                         {
-                            
+                            admob.Admob.Instance().initAdmob(Banner, Intert);
+                            admob.Admob.Instance().loadInterstitial();
                         }
                     }
                 }
@@ -163,6 +164,13 @@ public class AdsScript : MonoBehaviour
                     }
                 }
             }
+        }
+
+        // The splash runs once per launch, from the first scene that holds this script.
+        if (IsSplashShow)
+        {
+            IsSplashShow = false;
+            StartCoroutine(Loading());
         }
     }
 
@@ -366,9 +374,14 @@ public class AdsScript : MonoBehaviour
 
     public static void RemoveAllAds()
     {
-        // Removes only the default banner and the six native names. The named banners such as
-        // "TopLeftBanner" are left in place.
+        // Removes the default banner, the six named banners and the six native names.
         admob.Admob.Instance().removeBanner("defaultBanner");
+        admob.Admob.Instance().removeBanner("SmartBanner");
+        admob.Admob.Instance().removeBanner("TopLeftBanner");
+        admob.Admob.Instance().removeBanner("TopRightBanner");
+        admob.Admob.Instance().removeBanner("BottomLeftBanner");
+        admob.Admob.Instance().removeBanner("BottomRightBanner");
+        admob.Admob.Instance().removeBanner("CenterBanner");
 
 
         admob.Admob.Instance().removeNativeBanner("NativeTop");
@@ -482,8 +495,8 @@ public class AdsScript : MonoBehaviour
     {
         if (!IsAdRemoved)
         {
-            admob.Admob.Instance().removeBanner("BottomLeftBanner");
-            admob.Admob.Instance().removeBanner("BottomRightBanner");
+            admob.Admob.Instance().removeNativeBanner("NativeBottomLeft");
+            admob.Admob.Instance().removeNativeBanner("NativeBottomRight");
         }
     }
 

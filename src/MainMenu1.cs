@@ -1201,6 +1201,7 @@ public class MainMenu1 : MonoBehaviour {
 		}
 		if (index == 1) {
 			gunYellow [0].SetActive (false);
+			gunYellow [1].SetActive (false);
 			gunYellow [2].SetActive (false);
 			gunYellow [3].SetActive (false);
 			gunYellow [4].SetActive (false);

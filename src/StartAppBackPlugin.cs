@@ -12,7 +12,7 @@ public class StartAppBackPlugin : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-
+            exit();
         }
     }
 
