@@ -57,12 +57,14 @@ public static class Program
 
     /// <summary>
     /// Calls a public method as a button does: on the component of that type in the scene, or a
-    /// static one, with the words converted to the parameter types.
+    /// static one (of the game or of the engine, such as PlayerPrefs.SetInt), with the words
+    /// converted to the parameter types.
     /// </summary>
     static void Click(string[] words)
     {
         int dot = words[0].LastIndexOf('.');
-        Type type = typeof(AdsScript).Assembly.GetType(words[0].Substring(0, Math.Max(dot, 0)));
+        string typeName = words[0].Substring(0, Math.Max(dot, 0));
+        Type type = typeof(AdsScript).Assembly.GetType(typeName) ?? typeof(Engine).Assembly.GetType("UnityEngine." + typeName);
         MethodInfo method = type == null ? null : type.GetMethods().FirstOrDefault(m =>
             m.Name == words[0].Substring(dot + 1) && m.GetParameters().Length == words.Length - 1);
         if (method == null)
