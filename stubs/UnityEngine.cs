@@ -229,14 +229,12 @@ namespace UnityEngine
         public static KeyCode key;
         public static bool quit;
         static double time;
-        static int frame;
         static List<Routine> routines = new List<Routine>();
 
         class Routine
         {
             public IEnumerator body;
             public double resumeAt;
-            public int resumeFrame;
         }
 
         /// <summary>
@@ -270,7 +268,6 @@ namespace UnityEngine
             {
                 return;
             }
-            frame++;
             time += deltaTime * Time.timeScale;
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
@@ -289,7 +286,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToArray())
             {
-                if (frame >= routine.resumeFrame && time + 1e-6 >= routine.resumeAt)
+                if (time + 1e-6 >= routine.resumeAt)
                 {
                     Step(routine);
                 }
@@ -364,7 +361,6 @@ namespace UnityEngine
             }
             WaitForSeconds wait = routine.body.Current as WaitForSeconds;
             routine.resumeAt = wait == null ? 0 : time + wait.seconds;
-            routine.resumeFrame = frame + 1;
         }
     }
 }
