@@ -139,17 +139,16 @@ public class MainMenu1 : MonoBehaviour {
 		case ShowResult.Finished:
 			Debug.Log("The ad was successfully shown.");
 			// videoCash is an instance field that starts at 0 each time this menu loads, and VCash
-			// is overwritten with it rather than added to. Example: with totalscore 2000, the
-			// first finished video in this visit gives VCash 500 and tcash 2500. A second one
-			// gives VCash 1000 and tcash 3000.
+			// is overwritten with it rather than added to. Example: with tcash 2000, the first
+			// finished video in this visit gives VCash 500 and tcash 2500. A second one gives
+			// VCash 1000 and tcash 3000.
 			videoCash += 500;
 
 			PlayerPrefs.SetInt ("VCash", videoCash);
 			totalScore = PlayerPrefs.GetInt("totalscore");
 			int par = PlayerPrefs.GetInt ("VCash");
-			// tcash is rebuilt as totalscore plus VCash instead of being incremented, so whatever
-			// tcash held before is replaced by this sum.
-			tCash = totalScore + par;
+			// tcash is incremented, so coins spent on guns stay spent.
+			tCash = PlayerPrefs.GetInt ("tcash") + 500;
 			PlayerPrefs.SetInt ("tcash", tCash);
 			videoCompletePanel.SetActive (true);
 			break;

@@ -35,16 +35,18 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M2_EachFinishedVideoOfTheVisitAdds500Coins()
+    public void M2_EachFinishedVideoOfTheVisitAdds500CoinsAndKeepsWhatWasSpent()
     {
-        PlayerPrefs.SetInt("totalscore", 2000);
+        PlayerPrefs.SetInt("totalscore", 20000);
+        PlayerPrefs.SetInt("tcash", 20000);
         MainMenu1 menu = Menu();
+        menu.BuyGun(0);
 
         menu.ShowRewardedAd();
         menu.ShowRewardedAd();
 
         Assert.Equal(1000, PlayerPrefs.GetInt("VCash"));
-        Assert.Equal(3000, PlayerPrefs.GetInt("tcash"));
+        Assert.Equal(6000, PlayerPrefs.GetInt("tcash"));
         Assert.True(menu.videoCompletePanel.activeSelf);
         menu.VideoCompleteOff();
         Assert.False(menu.videoCompletePanel.activeSelf);
