@@ -340,12 +340,11 @@ public class AdsScript : MonoBehaviour
     {
         if (!IsAdRemoved)
         {
-            // Shows only when an interstitial is already loaded. Otherwise nothing is shown and
-            // nothing is loaded.
+            // Shows only when an interstitial is already loaded, then loads the next one.
             if (admob.Admob.Instance().isInterstitialReady())
             {
-                admob.Admob.Instance().loadInterstitial();
                 admob.Admob.Instance().showInterstitial();
+                admob.Admob.Instance().loadInterstitial();
             }
             else
             {
@@ -364,8 +363,8 @@ public class AdsScript : MonoBehaviour
         {
             if (admob.Admob.Instance().isInterstitialReady())
             {
-                admob.Admob.Instance().loadInterstitial();
                 admob.Admob.Instance().showInterstitial();
+                admob.Admob.Instance().loadInterstitial();
             }
         }
     }

@@ -135,9 +135,11 @@ public class AdsScriptTests : GameTest
         Assert.Contains("Unity Ads shown: video", Printed(ads.Unity));
         Assert.Contains("Heyzap interstitial shown", Printed(AdsScript.Heyzap));
 
-        // Each scene start loads the next AdMob interstitial.
-        Assert.Contains("AdMob interstitial shown", Printed(Load<AdsScript>("MainMenu").AdmobInter));
-        Assert.Contains("AdMob interstitial shown", Printed(() => { Load<AdsScript>("MainMenu"); AdsScript.ShowAdmob(); }));
+        // Each show loads the next AdMob interstitial.
+        ads = Load<AdsScript>("MainMenu");
+        Assert.Contains("AdMob interstitial shown", Printed(ads.AdmobInter));
+        Assert.Contains("AdMob interstitial shown", Printed(AdsScript.ShowAdmob));
+        Assert.Contains("AdMob interstitial shown", Printed(ads.AdmobInter));
     }
 
     [Theory]
