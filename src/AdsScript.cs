@@ -21,8 +21,8 @@ public class AdsScript : MonoBehaviour
     public static bool IsAdRemoved;
 
     /// <summary>
-    /// These stay null until the service call succeeds. A failed call can leave some of them set
-    /// and others null.
+    /// These stay null until the service call succeeds. A failed call leaves them as they were, and
+    /// an ID that the service does not send is null.
     /// </summary>
     private static string Large1, Small, Intert, UnityAd, HeyzapAd, Banner, Banner2;
     /// <summary>
@@ -79,13 +79,12 @@ public class AdsScript : MonoBehaviour
                         UnityAd = GameMainService.GameDetails.UnityID; ////////////UnityAdsId
                         HeyzapAd = GameMainService.GameDetails.HeyzAppID; ///////////HeyzapAd
                         Banner = GameMainService.GameDetails.AdmobBannerID; //////////AdmobBanner
-                        // Trim throws if any ID came back null. The catch then nulls
-                        // GameMainService, but IDs already assigned stay set. For example, a null
-                        // HeyzAppID leaves Intert and UnityAd trimmed and Banner untrimmed.
-                        Intert = Intert.Trim();
-                        UnityAd = UnityAd.Trim();
-                        HeyzapAd = HeyzapAd.Trim();
-                        Banner = Banner.Trim();
+                        // An ID that came back null stays null, and its network is not started
+                        // below.
+                        Intert = Intert?.Trim();
+                        UnityAd = UnityAd?.Trim();
+                        HeyzapAd = HeyzapAd?.Trim();
+                        Banner = Banner?.Trim();
                     }
                 }
             }

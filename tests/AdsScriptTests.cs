@@ -25,6 +25,20 @@ public class AdsScriptTests : GameTest
         Assert.True(HeyzapAds.started && HZInterstitialAd.IsAvailable() && HZVideoAd.IsAvailable());
     }
 
+    [Fact]
+    public void A1_SetupWithANullIDKeepsTheOthersTrimmedAndStartsTheirNetworks()
+    {
+        ServiceCalling.ServiceUrl = GameDataService.Start(AdsScript.CurrentGamePackageName,
+            GameData.Replace("\"  heyzap-publisher-0001 \"", "null"));
+        AdsScript ads = Load<AdsScript>("Loading");
+
+        Assert.Equal(new[] { "admob-interstitial-0001", "1000001", null, "admob-banner-0001" },
+            new[] { ads.IntertAds, ads.Unity_Ads, ads.Heyzap_Ad, ads.Banner_Ad });
+        Assert.Equal("admob-banner-0001", AdMob.bannerID);
+        Assert.True(Advertisement.initialized);
+        Assert.False(HeyzapAds.started);
+    }
+
     [Theory]
     [InlineData("ads removed")]
     [InlineData("offline")]
