@@ -1273,9 +1273,9 @@ public class MainMenu1 : MonoBehaviour {
 		AdsScript.RemoveBottomLeftBanner ();
 		levelSelectionPanel.SetActive (false);
 		enviromenSelectionPanel.SetActive (true);
-		// The scroll that is closed is the one at the saved index. The flag is cleared so the next
-		// EnviromentGetIndex falls back to scroll 0 unless a setting is picked again.
-		int par = PlayerPrefs.GetInt ("elevels");
+		// The scroll that is closed is the one EnviromentGetIndex opened. The flag is cleared so the
+		// next EnviromentGetIndex falls back to scroll 0 unless a setting is picked again.
+		int par = isisEnvirment ? PlayerPrefs.GetInt ("elevels") : 0;
 		levelsScrolls [par].SetActive (false);
 		isisEnvirment = false;
 	}
