@@ -162,9 +162,9 @@ public class MainMenu1 : MonoBehaviour {
 			break;
 		}
 	}
-	bool isisEnvirment = false;
+	bool isEnviromentChosen = false;
 	public void SetEnviroment(int elevels){
-		isisEnvirment = true;
+		isEnviromentChosen = true;
 		// The chosen setting is saved at once. EnviromentGetIndex and LevelToEnviromet read it
 		// back from PlayerPrefs rather than from a field.
 		PlayerPrefs.SetInt ("elevels", elevels);
@@ -174,14 +174,14 @@ public class MainMenu1 : MonoBehaviour {
 		// If a setting was chosen in this session, the scroll at its saved index opens; otherwise
 		// scroll 0 opens. The flag decides rather than the saved value, because elevels in
 		// PlayerPrefs can survive from an earlier session.
-		if (isisEnvirment == true) {
+		if (isEnviromentChosen == true) {
 			int par1 = PlayerPrefs.GetInt ("elevels");
 			// The saved elevels must be a valid index into levelsScrolls.
 			levelsScrolls [PlayerPrefs.GetInt ("elevels")].SetActive (true);
 			enviromenSelectionPanel.SetActive (false);
 			levelSelectionPanel.SetActive (true);
 		}
-		if (isisEnvirment == false) {
+		if (isEnviromentChosen == false) {
 			levelsScrolls [0].SetActive (true);
 			enviromenSelectionPanel.SetActive (false);
 			levelSelectionPanel.SetActive (true);
@@ -1275,9 +1275,9 @@ public class MainMenu1 : MonoBehaviour {
 		enviromenSelectionPanel.SetActive (true);
 		// The scroll that is closed is the one EnviromentGetIndex opened. The flag is cleared so the
 		// next EnviromentGetIndex falls back to scroll 0 unless a setting is picked again.
-		int par = isisEnvirment ? PlayerPrefs.GetInt ("elevels") : 0;
-		levelsScrolls [par].SetActive (false);
-		isisEnvirment = false;
+		int openScroll = isEnviromentChosen ? PlayerPrefs.GetInt ("elevels") : 0;
+		levelsScrolls [openScroll].SetActive (false);
+		isEnviromentChosen = false;
 	}
 	public void PakageRedirect(){
 		// C# string concatenation treats a null part as empty, so a null MarketLink yields only
@@ -1336,20 +1336,20 @@ public class MainMenu1 : MonoBehaviour {
 			// Each lookup needs a child with exactly this name under the parent of the indexed
 			// button or text. Transform.Find returns null for a missing name, and reading
 			// gameObject from that null then throws a NullReferenceException.
-			GameObject par = gunslockButtons [gunId].transform.parent.Find ("Buy").gameObject;
-			GameObject par1 = gunsBuyText [gunId].transform.parent.Find ("GunPrice").gameObject;
-			GameObject par2 = gun2BuyText [gunId].transform.parent.Find ("GunPrice2").gameObject;
-			GameObject par3 = gunsBuyText [gunId].transform.parent.Find ("price").gameObject;
-			GameObject par4 = gun2BuyText [gunId].transform.parent.Find ("price2").gameObject;
-			GameObject par5 = gunsBuyText [gunId].transform.parent.Find ("Gun").gameObject;
-			GameObject par6 = gunslockButtons [gunId].transform.parent.Find ("Play").gameObject;
-			par6.SetActive (true);
-			par5.SetActive (false);
-			par3.SetActive (false);
-			par4.SetActive (false);
-			par1.SetActive (false);
-			par2.SetActive (false);
-			par.SetActive (false);
+			GameObject buyButton = gunslockButtons [gunId].transform.parent.Find ("Buy").gameObject;
+			GameObject gunPrice = gunsBuyText [gunId].transform.parent.Find ("GunPrice").gameObject;
+			GameObject gunPrice2 = gun2BuyText [gunId].transform.parent.Find ("GunPrice2").gameObject;
+			GameObject price = gunsBuyText [gunId].transform.parent.Find ("price").gameObject;
+			GameObject price2 = gun2BuyText [gunId].transform.parent.Find ("price2").gameObject;
+			GameObject gun = gunsBuyText [gunId].transform.parent.Find ("Gun").gameObject;
+			GameObject playButton = gunslockButtons [gunId].transform.parent.Find ("Play").gameObject;
+			playButton.SetActive (true);
+			gun.SetActive (false);
+			price.SetActive (false);
+			price2.SetActive (false);
+			gunPrice.SetActive (false);
+			gunPrice2.SetActive (false);
+			buyButton.SetActive (false);
 			// Ownership is keyed only by the gun index as a string, for example gun 2 is saved as
 			// key "2" with value "true". Start reads these same bare keys to hide the lock, price
 			// and buy widgets and to show the Play button. Every per-gun array must therefore use
