@@ -146,7 +146,6 @@ public class MainMenu1 : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("VCash", videoCash);
 			totalScore = PlayerPrefs.GetInt("totalscore");
-			int par = PlayerPrefs.GetInt ("VCash");
 			// tcash is incremented, so coins spent on guns stay spent.
 			tCash = PlayerPrefs.GetInt ("tcash") + 500;
 			PlayerPrefs.SetInt ("tcash", tCash);
@@ -175,7 +174,6 @@ public class MainMenu1 : MonoBehaviour {
 		// scroll 0 opens. The flag decides rather than the saved value, because elevels in
 		// PlayerPrefs can survive from an earlier session.
 		if (isEnviromentChosen == true) {
-			int par1 = PlayerPrefs.GetInt ("elevels");
 			// The saved elevels must be a valid index into levelsScrolls.
 			levelsScrolls [PlayerPrefs.GetInt ("elevels")].SetActive (true);
 			enviromenSelectionPanel.SetActive (false);
@@ -1176,7 +1174,6 @@ public class MainMenu1 : MonoBehaviour {
 		else {
 			totalScoreText [1].gameObject.SetActive (false);
 			isLevel = false;
-			int par = PlayerPrefs.GetInt ("level");
 			// The coroutine is started by its name as a string, so renaming Loadding without
 			// updating this string fails only at run time.
 			StartCoroutine("Loadding");
