@@ -12,7 +12,7 @@ public class AdsScriptTests : GameTest
     }
 
     [Fact]
-    public void A1_SetupFetchesTrimmedIDsAndStartsTheActiveNetworks()
+    public void SetupFetchesTrimmedIDsAndStartsTheActiveNetworks()
     {
         AdsScript ads = null;
         string printed = Printed(() => ads = Load<AdsScript>("Loading"));
@@ -26,7 +26,7 @@ public class AdsScriptTests : GameTest
     }
 
     [Fact]
-    public void A1_SetupWithANullIDKeepsTheOthersTrimmedAndStartsTheirNetworks()
+    public void SetupWithANullIDKeepsTheOthersTrimmedAndStartsTheirNetworks()
     {
         ServiceCalling.ServiceUrl = GameDataService.Start(AdsScript.CurrentGamePackageName,
             GameData.Replace("\"  heyzap-publisher-0001 \"", "null"));
@@ -43,7 +43,7 @@ public class AdsScriptTests : GameTest
     [InlineData("ads removed")]
     [InlineData("offline")]
     [InlineData("unknown package")]
-    public void A1_SetupStartsNoNetwork(string reason)
+    public void SetupStartsNoNetwork(string reason)
     {
         if (reason == "ads removed") PlayerPrefs.SetInt("RemoveAds", 1);
         if (reason == "offline") Application.internetReachability = NetworkReachability.NotReachable;
@@ -61,7 +61,7 @@ public class AdsScriptTests : GameTest
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
-    public void A2_EscapeQuits(bool adsManagerActive)
+    public void EscapeQuits(bool adsManagerActive)
     {
         Menu();
         // Without the ad manager's Update, the back-key plug-in quits alone.
@@ -79,7 +79,7 @@ public class AdsScriptTests : GameTest
     [InlineData("ShowBottomLeftBanner", "RemoveBottomLeftBanner", "BottomLeftBanner", "BOTTOM_LEFT 280x250")]
     [InlineData("ShowBottomRightBanner", "RemoveBottomRightBanner", "BottomRightBanner", "BOTTOM_RIGHT 280x250")]
     [InlineData("ShowCenterBanner", "RemoveCenterBanner", "CenterBanner", "TOP_CENTER 500x240")]
-    public void A3_BannerShowsUnderItsNameAndItsRemoveTakesItAway(string show, string remove, string name, string place)
+    public void BannerShowsUnderItsNameAndItsRemoveTakesItAway(string show, string remove, string name, string place)
     {
         Load<AdsScript>("Loading");
         Call(show);
@@ -91,7 +91,7 @@ public class AdsScriptTests : GameTest
     [Theory]
     [InlineData("ads removed")]
     [InlineData("empty IDs")]
-    public void A3_NoBannerWithoutIDsOrAfterAdRemoval(string reason)
+    public void NoBannerWithoutIDsOrAfterAdRemoval(string reason)
     {
         if (reason == "ads removed") PlayerPrefs.SetInt("RemoveAds", 1);
         if (reason == "empty IDs") ServiceCalling.ServiceUrl = GameDataService.Start(AdsScript.CurrentGamePackageName,
@@ -112,7 +112,7 @@ public class AdsScriptTests : GameTest
     [InlineData("ShowCenterNativeAd", "RemoveCenterNativeAd")]
     [InlineData("ShowBottomLeftNativeAd", "RemoveBottomLeftNativeAd")]
     [InlineData("ShowBottomRightNativeAd", "RemoveBottomRightNativeAd")]
-    public void A4_NativeAdRemoveTakesAwayWhatItsShowPutUp(string show, string remove)
+    public void NativeAdRemoveTakesAwayWhatItsShowPutUp(string show, string remove)
     {
         Load<AdsScript>("Loading");
         Call(show);
@@ -123,7 +123,7 @@ public class AdsScriptTests : GameTest
     }
 
     [Fact]
-    public void A5_RemoveAllAdsTakesAwayEveryBannerAndNativeAd()
+    public void RemoveAllAdsTakesAwayEveryBannerAndNativeAd()
     {
         Load<AdsScript>("Loading");
         foreach (MethodInfo method in typeof(AdsScript).GetMethods(BindingFlags.Public | BindingFlags.Static))
@@ -143,7 +143,7 @@ public class AdsScriptTests : GameTest
     }
 
     [Fact]
-    public void A6_InterstitialsShowOnDemand()
+    public void InterstitialsShowOnDemand()
     {
         AdsScript ads = Load<AdsScript>("Loading");
         Assert.Contains("Unity Ads shown: video", Printed(ads.Unity));
@@ -159,7 +159,7 @@ public class AdsScriptTests : GameTest
     [Theory]
     [InlineData("ShowAdOnLevelCompleteOrPause")]
     [InlineData("ShowAdOnLevelFail")]
-    public void A7_LevelEndShowsTheFirstReadyAd(string method)
+    public void LevelEndShowsTheFirstReadyAd(string method)
     {
         Load<AdsScript>("Loading");
         Assert.Equal("Unity Ads shown: video\n", Printed(() => Call(method)));
@@ -181,7 +181,7 @@ public class AdsScriptTests : GameTest
     [Theory]
     [InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, true)]
     [InlineData(NetworkReachability.ReachableViaCarrierDataNetwork, false)]
-    public void A8_SplashShowsTheInterstitialOnWiFiThenLoadsTheMenuOnce(NetworkReachability network, bool adShown)
+    public void SplashShowsTheInterstitialOnWiFiThenLoadsTheMenuOnce(NetworkReachability network, bool adShown)
     {
         Application.internetReachability = network;
         Assert.Equal(adShown, Printed(() => Load<AdsScript>("Loading")).Contains("AdMob interstitial shown"));

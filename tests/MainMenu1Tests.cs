@@ -10,7 +10,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M1_StartShowsOwnedGunsUnlockedLevelsPricesAndCoins()
+    public void StartShowsOwnedGunsUnlockedLevelsPricesAndCoins()
     {
         PlayerPrefs.SetString("0unlocked", "true");
         PlayerPrefs.SetString("3unlocked", "true");
@@ -35,7 +35,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M2_EachFinishedVideoOfTheVisitAdds500CoinsAndKeepsWhatWasSpent()
+    public void EachFinishedVideoOfTheVisitAdds500CoinsAndKeepsWhatWasSpent()
     {
         PlayerPrefs.SetInt("totalscore", 20000);
         PlayerPrefs.SetInt("tcash", 20000);
@@ -53,7 +53,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M2_NoVideoReadyOpensTheInfoPanel()
+    public void NoVideoReadyOpensTheInfoPanel()
     {
         Application.internetReachability = NetworkReachability.NotReachable;
         MainMenu1 menu = Menu();
@@ -72,7 +72,7 @@ public class MainMenu1Tests : GameTest
     [InlineData(2)]
     [InlineData(3)]
     [InlineData(4)]
-    public void M3_GunSelectionShowsOnlyItsSpecsWithNoHighlight(int index)
+    public void GunSelectionShowsOnlyItsSpecsWithNoHighlight(int index)
     {
         MainMenu1 menu = Menu();
         menu.MainToGunSelection();
@@ -89,7 +89,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M3_BuyGunTakesThePriceOrOpensTheNotEnoughMoneyPanel()
+    public void BuyGunTakesThePriceOrOpensTheNotEnoughMoneyPanel()
     {
         PlayerPrefs.SetInt("tcash", 20000);
         MainMenu1 menu = Menu();
@@ -113,7 +113,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M4_PlayFlowGoesFromGunToSettingToLevelToTheGameScene()
+    public void PlayFlowGoesFromGunToSettingToLevelToTheGameScene()
     {
         MainMenu1 menu = Menu();
         menu.GunSelectionPlay(2);
@@ -149,13 +149,13 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M5_LockLevelPunchesItsLockButton()
+    public void LockLevelPunchesItsLockButton()
     {
         Assert.Contains("iTween.PunchScale: Menu/LevelPanel/LevelScroll0/Level5/Lock x=4 y=4 z=4", Printed(() => Menu().LockLevel(5)));
     }
 
     [Fact]
-    public void M6_LinksOpenTheStorePageRatingPageAndGivenAddress()
+    public void LinksOpenTheStorePageRatingPageAndGivenAddress()
     {
         MainMenu1 menu = Menu();
         string printed = Printed(() =>
@@ -171,7 +171,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M7_SoundMutesAndRestoresAllAudio()
+    public void SoundMutesAndRestoresAllAudio()
     {
         MainMenu1 menu = Menu();
         menu.Sound(false);
@@ -183,7 +183,7 @@ public class MainMenu1Tests : GameTest
     }
 
     [Fact]
-    public void M8_QuitPanelOpensClosesAndQuits()
+    public void QuitPanelOpensClosesAndQuits()
     {
         MainMenu1 menu = Menu();
         menu.QuitPanel();
